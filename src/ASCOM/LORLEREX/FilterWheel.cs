@@ -7,7 +7,6 @@ using System.Threading;
 using ASCOM;
 using ASCOM.DeviceInterface;
 using ASCOM.Utilities;
-using ASCOM.Utilities.Exceptions;
 using FilterShareMemLib;
 
 
