@@ -89,6 +89,18 @@ namespace LORLEREX.Tests
         }
 
         [Fact]
+        public void DisposeReleasesTheBlock()
+        {
+            using (CameraBlock camera = new CameraBlock())
+            {
+                FilterWheel wheel = new FilterWheel();
+                wheel.Connected = true;
+                wheel.Dispose();
+                Assert.Equal(0, camera[3]);
+            }
+        }
+
+        [Fact]
         public void LinkFailsWithoutBlockAndDropsItWhenTheCameraDisconnects()
         {
             FilterShareMem link = new FilterShareMem();

@@ -187,7 +187,7 @@ namespace ASCOM.LORLEREX
 
         public void Dispose()
         {
-            throw new System.NotImplementedException();
+            Connected = false;
         }
         
         /// <summary>
@@ -335,14 +335,14 @@ namespace ASCOM.LORLEREX
 
         public string Description
         {
-            get { throw new System.NotImplementedException();  }
+            get { return driverDescription; }
         }
 
         public string DriverInfo
         {
             get
             {
-                throw new System.NotImplementedException();
+                return driverDescription + " version " + DriverVersion;
             }
         }
 
