@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
+using ASCOM;
 using ASCOM.LORLEREX;
 using ASCOM.Utilities;
 using FilterShareMemLib;
@@ -57,7 +58,41 @@ namespace LORLEREX.Tests
                 while (wheel.Position == -1 && watch.ElapsedMilliseconds < 15000) Thread.Sleep(50);
                 Assert.Equal(3, wheel.Position);
                 Assert.InRange(watch.ElapsedMilliseconds, 8500, 15000);
+                // Reconnecting sends the wheel back to slot 0, and Position says so.
+                wheel.Connected = true;
+                Assert.Equal(0, camera[1]);
+                Assert.Equal(0, wheel.Position);
                 wheel.Connected = false;
+            }
+        }
+
+        [Fact]
+        public void LatestMoveOrReconnectDecidesThePosition()
+        {
+            using (CameraBlock camera = new CameraBlock())
+            {
+                FilterWheel reconnected = new FilterWheel();
+                reconnected.Connected = true;
+                reconnected.Position = 4;
+                reconnected.Connected = true;
+                Assert.Equal(0, reconnected.Position);
+                // Which of two overlapping waits ends last varies between runs, so several wheels move.
+                FilterWheel[] moved = new FilterWheel[4];
+                for (int i = 0; i < moved.Length; i++)
+                {
+                    moved[i] = new FilterWheel();
+                    moved[i].Connected = true;
+                    moved[i].Position = 4;
+                    moved[i].Position = 5;
+                }
+                Thread.Sleep(9500);
+                Assert.Equal(0, reconnected.Position);
+                foreach (FilterWheel wheel in moved)
+                {
+                    Assert.Equal(5, wheel.Position);
+                    wheel.Connected = false;
+                }
+                reconnected.Connected = false;
             }
         }
 
@@ -69,7 +104,7 @@ namespace LORLEREX.Tests
                 FilterWheel wheel = new FilterWheel();
                 wheel.Position = 3;
                 Assert.Equal(0, camera[0]);
-                Assert.Throws<NotImplementedException>(() => wheel.Position);
+                Assert.Throws<NotConnectedException>(() => wheel.Position);
             }
         }
 
@@ -84,7 +119,7 @@ namespace LORLEREX.Tests
                 wheel.Connected = false;
                 Assert.Equal(0, camera[3]);
                 Assert.False(wheel.Connected);
-                Assert.Throws<NotImplementedException>(() => wheel.Position);
+                Assert.Throws<NotConnectedException>(() => wheel.Position);
             }
         }
 

@@ -45,6 +45,7 @@ namespace FilterWheelClient
                             Console.WriteLine("DriverVersion: " + wheel.DriverVersion);
                             Console.WriteLine("InterfaceVersion: " + wheel.InterfaceVersion);
                             Console.WriteLine("Connected: " + wheel.Connected);
+                            if (wheel.Connected) Console.WriteLine("Position: " + wheel.Position);
                             for (int slot = 0; slot < wheel.Names.Length; slot++)
                                 Console.WriteLine("Position " + slot + ": " + wheel.Names[slot] + ", focus offset " + wheel.FocusOffsets[slot]);
                             break;

@@ -77,8 +77,8 @@ namespace ASCOM.LORLEREX
         public void SetupDialog()
         {
             using (SetupDialogForm F = new SetupDialogForm())
+            using (Profile P = new Profile())
             {
-                Profile P = new Profile();
                 P.DeviceType = "FilterWheel";
                 // Same defaults as on connect, so the dialog can open before the driver has ever
                 // connected.
@@ -191,14 +191,11 @@ namespace ASCOM.LORLEREX
         }
         
         /// <summary>
-        /// pos and CFWwaiting are held per driver instance; startTime, endTime and runTime are
-        /// fields shared by every wait thread this instance starts.
+        /// pos and CFWwaiting are held per driver instance; CFWwaiting is the latest wait thread,
+        /// and each wait thread keeps its own startTime, endTime and runTime.
         /// </summary>
         byte[] pos = new byte[1];
-        Thread CFWwaiting;
-        int startTime;
-        int endTime;
-        int runTime;
+        volatile Thread CFWwaiting;
 
         short C_Position;
         public short Position
@@ -207,7 +204,7 @@ namespace ASCOM.LORLEREX
             {
                 // Reading Position while disconnected throws rather than returning a slot.
                 if (C_Connected) return C_Position;
-                else throw new System.NotImplementedException();
+                else throw new ASCOM.NotConnectedException("The filter wheel is not connected");
             }
             set
             {
@@ -224,10 +221,10 @@ namespace ASCOM.LORLEREX
                     // read during the move never reports the old slot.
                     CFWwaiting = new Thread(delegate ()
                     {
-                        startTime = Environment.TickCount;
-                        endTime = 0;
-                        runTime = 0;
-                        while (runTime < 8500)
+                        int startTime = Environment.TickCount;
+                        int endTime = 0;
+                        int runTime = 0;
+                        while (runTime < 8500 && CFWwaiting == Thread.CurrentThread)
                         {
                             C_Position = -1;
                             endTime = Environment.TickCount;
@@ -237,10 +234,10 @@ namespace ASCOM.LORLEREX
                             runTime = endTime - startTime;
                         }
                         // The lambda captures the setter's value, so each thread publishes the
-                        // slot it was started for; a second set while one thread is still running
-                        // starts another thread, and whichever finishes last decides the final
-                        // Position.
-                        C_Position = value;
+                        // slot it was started for; a second set, or a connect, while one thread is
+                        // still running replaces CFWwaiting, and the superseded thread stops
+                        // without publishing.
+                        if (CFWwaiting == Thread.CurrentThread) C_Position = value;
                     });
                     CFWwaiting.Start();
                 }
@@ -262,8 +259,8 @@ namespace ASCOM.LORLEREX
                     // than stack a second open.
                     Filter.close_filter();
                     int ret = Filter.init_filter();
-                    // init_filter returns 2 when no camera is attached; any return other than 0 or
-                    // 2 leaves C_Connected unchanged.
+                    // init_filter returns 2 when no camera is attached; any return other than 0
+                    // leaves the driver disconnected.
                     if (ret == 2)
                     {
                         MessageBox.Show("Please connect the camera at first!");
@@ -272,6 +269,7 @@ namespace ASCOM.LORLEREX
                     else if (ret == 0)
                     {
                         C_Connected = true;
+                        CFWwaiting = null;
                         Profile PP = new Profile();
                         PP.DeviceType = "FilterWheel";
                         // Empty profile entries get defaults "pos1".."pos9" and offset "0" before
@@ -315,10 +313,13 @@ namespace ASCOM.LORLEREX
                         common.offsets[6] = int.Parse(PP.GetValue(driverId, "6", subKey2));
                         common.offsets[7] = int.Parse(PP.GetValue(driverId, "7", subKey2));
                         common.offsets[8] = int.Parse(PP.GetValue(driverId, "8", subKey2));
+                        PP.Dispose();
                         // After connecting, the wheel is sent to slot 0 without starting the wait
-                        // thread, so Position keeps whatever C_Position already held.
+                        // thread, and Position reports slot 0 at once.
                         Filter.set_filter_color(0);
+                        C_Position = 0;
                     }
+                    else C_Connected = false;
                 }
                 else 
                 { 
