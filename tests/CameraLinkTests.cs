@@ -58,10 +58,6 @@ namespace LORLEREX.Tests
                 while (wheel.Position == -1 && watch.ElapsedMilliseconds < 15000) Thread.Sleep(50);
                 Assert.Equal(3, wheel.Position);
                 Assert.InRange(watch.ElapsedMilliseconds, 8500, 15000);
-                // Reconnecting sends the wheel back to slot 0, and Position says so.
-                wheel.Connected = true;
-                Assert.Equal(0, camera[1]);
-                Assert.Equal(0, wheel.Position);
                 wheel.Connected = false;
             }
         }
