@@ -15,7 +15,7 @@ namespace FilterShareMemLib
         private const int FILE_MAP_COPY = 0x0001;
         private const int FILE_MAP_WRITE = 0x0002;
         private const int FILE_MAP_READ = 0x0004;
-        private const int FILE_MAP_ALL_ACCESS = 0x0002 | 0x0004;
+        private const int FILE_MAP_ALL_ACCESS = FILE_MAP_WRITE | FILE_MAP_READ;
         private const int PAGE_READONLY = 0x02;
         private const int PAGE_READWRITE = 0x04;
         private const int PAGE_WRITECOPY = 0x08;
