@@ -352,8 +352,7 @@ namespace ASCOM.LORLEREX
             get
             {
                 Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                string driverInfo = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", version.Major, version.Minor);
-                return driverInfo;
+                return string.Format(CultureInfo.InvariantCulture, "{0}.{1}", version.Major, version.Minor);
             }
         }
 

@@ -56,8 +56,7 @@ namespace ASCOM.LORLEREX
         public SetupDialogForm()
         {
             InitializeComponent();
-            string version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            label1.Text = "Version=" + version ;
+            label1.Text = "Version=" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
         }
 
 
@@ -128,8 +127,7 @@ namespace ASCOM.LORLEREX
         {
             try
             {
-                string target = "http://www.camera-vendor.example/";
-                System.Diagnostics.Process.Start(target);
+                System.Diagnostics.Process.Start("http://www.camera-vendor.example/");
             }
             catch (System.ComponentModel.Win32Exception noBrowser)
             {
